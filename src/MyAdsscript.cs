@@ -55,7 +55,7 @@ public class MyAdsscript : MonoBehaviour
         if (Heyzap.HZInterstitialAd.IsAvailable())
         {
             Heyzap.HZInterstitialAd.fetch();
-            Heyzap.HZInterstitialAd.Show();
+            Heyzap.HZInterstitialAd.show();
         }
     }
 }

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class controlHub : MonoBehaviour {
+	public static bool isCrash;
+}
