@@ -287,7 +287,7 @@ public class GamePlayScript : MonoBehaviour {
 		MenuHandler.isLevelSelected = false;
 		PlayerPrefs.SetInt ("Level", PlayerPrefs.GetInt ("Level") + 1);
 		restartText.SetActive (true);
-		SceneManager.LoadScene ("Loading");
+		SceneManager.LoadScene ("loading");
 	}
 	public void WatchToContinue()
 	{

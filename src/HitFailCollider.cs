@@ -53,7 +53,7 @@ public class HitFailCollider : MonoBehaviour {
 			Vector3 abc = new Vector3 (0, 1, 0);
 			GameObject particle2 = Instantiate (PickUpParticals, mainBike.transform.position + abc, mainBike.transform.rotation);
 			Vector3 bcd = new Vector3 (1, 0, 0);
-			GameObject particle3 = Instantiate (PickUpParticals, mainBike.transform.position + abc, mainBike.transform.rotation);
+			GameObject particle3 = Instantiate (PickUpParticals, mainBike.transform.position + bcd, mainBike.transform.rotation);
 			Destroy (particle, 2.0f);
 			Destroy (particle2, 3.0f);
 			Destroy (particle3, 4.0f);
