@@ -253,7 +253,7 @@ public class GamePlayScript : MonoBehaviour {
 	public void Resume(){
 		admob.Admob.Instance().showBannerRelative(admob.AdSize.Banner, admob.AdPosition.TOP_LEFT, 0, "defaultBanner");
 		AudioListener.pause = false;
-		Time.timeScale = 0.5f;
+		Time.timeScale = 1;
 		PausePanel.SetActive (false);
 	}
 	public void OnRestart(){

@@ -84,7 +84,7 @@ public class MenuHandler : MonoBehaviour
 
         print(PlayerPrefs.GetInt("CompletedLevel")+" Level Completed Printed");
 
-        for (int i = 0; i < PlayerPrefs.GetInt("CompletedLevel") + 1; i++)
+        for (int i = 0; i < PlayerPrefs.GetInt("CompletedLevel") + 1 && i < LevelButton.Length; i++)
         {
 
             LevelButton[i].interactable = true;
@@ -95,7 +95,8 @@ public class MenuHandler : MonoBehaviour
             LevelButton[i].image.color = Color.black;
         }
 
-        LevelButton[PlayerPrefs.GetInt("CompletedLevel")].image.color = Color.cyan;
+        if (PlayerPrefs.GetInt("CompletedLevel") < LevelButton.Length)
+            LevelButton[PlayerPrefs.GetInt("CompletedLevel")].image.color = Color.cyan;
 
 
 

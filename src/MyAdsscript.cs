@@ -42,8 +42,8 @@ public class MyAdsscript : MonoBehaviour
         // The interstitial is shown only when AdMob reports it ready.
         if (admob.Admob.Instance().isInterstitialReady())
         {
-            admob.Admob.Instance().loadInterstitial();
             admob.Admob.Instance().showInterstitial();
+            admob.Admob.Instance().loadInterstitial();
         }
     }
     public void RewardedVideo()
@@ -54,8 +54,8 @@ public class MyAdsscript : MonoBehaviour
     {
         if (Heyzap.HZInterstitialAd.IsAvailable())
         {
-            Heyzap.HZInterstitialAd.fetch();
             Heyzap.HZInterstitialAd.show();
+            Heyzap.HZInterstitialAd.fetch();
         }
     }
 }

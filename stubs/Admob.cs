@@ -1,5 +1,6 @@
 // Stand-in for the AdMob plugin (namespace admob): no ad network. It keeps the banners shown by
-// name and one interstitial, ready at the start, and prints what would show.
+// name and one interstitial, ready at the start, and prints what would show. A load drops the
+// interstitial held and the new one is ready from the next frame.
 using System;
 using System.Collections.Generic;
 
@@ -22,7 +23,7 @@ namespace admob
 	{
 		static Admob instance = new Admob();
 		public HashSet<string> banners = new HashSet<string>();
-		bool interstitialReady = true;
+		int interstitialFrame;
 
 		public static Admob Instance() => instance;
 
@@ -41,14 +42,15 @@ namespace admob
 		}
 
 		public void removeNativeBanner(string name) { banners.Remove(name); }
-		public bool isInterstitialReady() => interstitialReady;
-		public void loadInterstitial() { interstitialReady = true; }
+		public bool isInterstitialReady() => interstitialFrame >= 0 && UnityEngine.Time.frameCount >= interstitialFrame;
+		public void loadInterstitial() { interstitialFrame = UnityEngine.Time.frameCount + 1; }
 
 		public void showInterstitial()
 		{
-			if (interstitialReady)
-				Console.WriteLine("AdMob interstitial shown");
-			interstitialReady = false;
+			if (!isInterstitialReady())
+				return;
+			Console.WriteLine("AdMob interstitial shown");
+			interstitialFrame = -1;
 		}
 	}
 }

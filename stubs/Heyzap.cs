@@ -1,20 +1,22 @@
 // Stand-in for the Heyzap SDK: no ad network. One interstitial is ready at the start; showing it
-// prints a line and uses it up, fetching makes one ready again.
+// prints a line and uses it up. A fetch drops the one held and the new one is ready from the next
+// frame.
 using System;
 
 namespace Heyzap
 {
 	public static class HZInterstitialAd
 	{
-		static bool available = true;
-		public static bool IsAvailable() => available;
-		public static void fetch() { available = true; }
+		static int availableFrame;
+		public static bool IsAvailable() => availableFrame >= 0 && UnityEngine.Time.frameCount >= availableFrame;
+		public static void fetch() { availableFrame = UnityEngine.Time.frameCount + 1; }
 
 		public static void show()
 		{
-			if (available)
-				Console.WriteLine("Heyzap interstitial shown");
-			available = false;
+			if (!IsAvailable())
+				return;
+			Console.WriteLine("Heyzap interstitial shown");
+			availableFrame = -1;
 		}
 	}
 }

@@ -103,6 +103,11 @@ public class GameTests
 		Assert.Equal(new[] { Color.black, Color.black, Color.cyan }, menu.LevelButton.Take(3).Select(b => b.image.color));
 		Assert.True(menu.MenuPanel.activeSelf);
 		Assert.False(menu.LevelPanel.activeSelf);
+		PlayerPrefs.SetInt("CompletedLevel", menu.LevelButton.Length);
+		Load("Menu");
+		menu = Script<MenuHandler>();
+		Assert.All(menu.LevelButton, b => Assert.True(b.interactable && b.image.color.Equals(Color.black)));
+		Assert.True(menu.MenuPanel.activeSelf);
 	}
 
 	[Fact]
@@ -425,7 +430,7 @@ public class GameTests
 		Assert.True(Time.timeScale < 0.001f);
 		Send("Scripts", "Resume");
 		Assert.False(game.PausePanel.activeSelf || AudioListener.pause);
-		Assert.Equal(0.5f, Time.timeScale);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -507,6 +512,7 @@ public class GameTests
 		Advertisement.Load();
 		Admob.Instance().loadInterstitial();
 		HZInterstitialAd.fetch();
+		Frames(1);
 		foreach (var button in new[] { "OnUnity", "Admob", "OnHayzap" })
 			Send("Scripts", button);
 		Assert.Contains("Unity ad shown", output.ToString());
