@@ -35,7 +35,7 @@ public class HitFailCollider : MonoBehaviour {
 			gamePlayScript.LevelFaild ();
 		}
 		if (info.tag == "finishLine") {
-			Camera clone= Instantiate (gameObject.AddComponent<Camera>(),GameObject.Find("Target").transform.position,GameObject.Find("Target").transform.rotation);
+			Instantiate (gameObject.AddComponent<Camera>(),GameObject.Find("Target").transform.position,GameObject.Find("Target").transform.rotation);
 			SoundEffect.clip = sounds [2];
 			SoundEffect.Play ();
 			GameObject particle = Instantiate (LeveCompletePartical,mainBike.transform.position, mainBike.transform.rotation);
@@ -50,10 +50,8 @@ public class HitFailCollider : MonoBehaviour {
 			SoundEffect.Play ();
 			info.tag = "empty";
 			GameObject particle = Instantiate (PickUpParticals, mainBike.transform.position, mainBike.transform.rotation);
-			Vector3 abc = new Vector3 (0, 1, 0);
-			GameObject particle2 = Instantiate (PickUpParticals, mainBike.transform.position + abc, mainBike.transform.rotation);
-			Vector3 bcd = new Vector3 (1, 0, 0);
-			GameObject particle3 = Instantiate (PickUpParticals, mainBike.transform.position + bcd, mainBike.transform.rotation);
+			GameObject particle2 = Instantiate (PickUpParticals, mainBike.transform.position + Vector3.up, mainBike.transform.rotation);
+			GameObject particle3 = Instantiate (PickUpParticals, mainBike.transform.position + Vector3.right, mainBike.transform.rotation);
 			Destroy (particle, 2.0f);
 			Destroy (particle2, 3.0f);
 			Destroy (particle3, 4.0f);

@@ -15,8 +15,7 @@ public class PathShow : MonoBehaviour
             // at index 2.
             if (i > 1 && AllPaths[i] != transform)
             {
-                int aaa = i - 1;
-                Gizmos.DrawLine(AllPaths[aaa].position, AllPaths[i].position);
+                Gizmos.DrawLine(AllPaths[i - 1].position, AllPaths[i].position);
             }
         }
     }

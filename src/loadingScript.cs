@@ -25,8 +25,7 @@ public class loadingScript : MonoBehaviour
         CharacterMat.color = Color.white;
         // The integer Random.Range excludes its maximum, so any tip can be picked. An empty Info
         // array throws here.
-        string txtValue = Info [Random.Range(0, Info.Length)];
-        text.text = txtValue.ToString();
+        text.text = Info [Random.Range(0, Info.Length)];
         loadingSlider.value = 0;
         StartCoroutine(WaitForSec());
     }
